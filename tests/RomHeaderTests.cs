@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using SNES_ROM_Header_Dumper___Renmenex.com;
+using Xunit;
+
+namespace RomHeaderTests
+{
+    static class Roms
+    {
+        // A ROM image of romBytes bytes after an optional 512-byte copier header, with the internal
+        // header written at headerAt (a cartridge offset) and a checksum pair that XORs to 0xFFFF.
+        public static byte[] Build(int romBytes, bool copierHeader, int headerAt, string title, params byte[] fields)
+        {
+            int skip = copierHeader ? 512 : 0;
+            var data = new byte[skip + romBytes];
+            int at = skip + headerAt;
+            Encoding.ASCII.GetBytes(title.PadRight(21)).CopyTo(data, at);
+            fields.CopyTo(data, at + 21);
+            BitConverter.GetBytes((ushort)0xEDCB).CopyTo(data, at + 28);
+            BitConverter.GetBytes((ushort)0x1234).CopyTo(data, at + 30);
+            return data;
+        }
+
+        public static byte[] LoRom()
+        {
+            return Build(1 << 20, false, 0x7FC0, "SUPER TEST GAME", 0x30, 0x02, 0x0A, 0x03, 0x01, 0x33, 0x01);
+        }
+
+        public static byte[] CopierHiRom()
+        {
+            return Build(2 << 20, true, 0xFFC0, "HIROM TEST", 0x31, 0x35, 0x0B, 0x05, 0x02, 0xB4, 0x0A);
+        }
+    }
+
+    public class WindowTests
+    {
+        static FieldInfo Field(string name)
+        {
+            return typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
+        // Opens the window as Program.Main does, loads the file as Archivo > Abrir ROM leaves it,
+        // clicks Analizar and returns the value column.
+        static string[] Analyze(byte[] rom)
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, rom);
+            try
+            {
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    Field("rompath").SetValue(form, path);
+                    ((Button)Field("button1").GetValue(form)).PerformClick();
+                    return ((ListView)Field("listView1").GetValue(form)).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AnalizarListsLoRomHeader()
+        {
+            Assert.Equal(new[]
+            {
+                "No", "LoROM", "SUPER TEST GAME      ", "00110000 (LoRom, FastRom)",
+                "00000010 (Hex:02, ROM + RAM + SRAM)", "8Mbit", "64 KBits", "USA", "Nintendo", "1 (0x01)",
+            }, Analyze(Roms.LoRom()));
+        }
+
+        [Fact]
+        public void AnalizarFindsHiRomBehindCopierHeader()
+        {
+            string[] rows = Analyze(Roms.CopierHiRom());
+            Assert.Equal("Si", rows[0]);
+            Assert.Equal("HiROM", rows[1]);
+            Assert.Equal("00110101 (Hex:35, ROM + Enhancement Chip: SA-1 + RAM + SRAM)", rows[4]);
+            Assert.Equal("Enix", rows[8]);
+            Assert.Equal("10 (0x0A)", rows[9]);
+        }
+
+        [Fact]
+        public void RomDumpRejectsOddFileSize()
+        {
+            Assert.Throws<Exception>(() => new Form1.RomDump(new byte[1000]));
+        }
+
+        [Fact]
+        public void SalirClosesWindow()
+        {
+            var form = new Form1();
+            form.Show();
+            ((ToolStripMenuItem)Field("salirToolStripMenuItem").GetValue(form)).PerformClick();
+            Assert.True(form.IsDisposed);
+        }
+    }
+
+    public class SnesKitTests
+    {
+        [Fact]
+        public void RomDumpReadsCopierHiRomHeader()
+        {
+            var rom = new SnesKit.RomDump(Roms.CopierHiRom());
+            Assert.Equal(SnesKit.BankTypeEnum.Hi, rom.BankType);
+            Assert.Equal("HIROM TEST           ", rom.Name);
+            Assert.Equal(new byte[] { 0x35, 0x0B, 0x05, 0x02, 0xB4, 0x0A },
+                new[] { rom.CartridgeType, rom.RomSize, rom.RamSize, rom.CountryCode, rom.LicenseCode, rom.VersionNumber });
+        }
+    }
+}
