@@ -34,6 +34,14 @@ namespace RomHeaderTests
         {
             return Build(2 << 20, true, 0xFFC0, "HIROM TEST", 0x31, 0x35, 0x0B, 0x05, 0x02, 0xB4, 0x0A);
         }
+
+        // A 32 KB LoROM image whose checksum pair does not match, so both probes fail.
+        public static byte[] SmallRomWithBadChecksum()
+        {
+            byte[] data = Build(0x8000, false, 0x7FC0, "SMALL TEST", 0x20, 0x00, 0x08, 0x00, 0x01, 0x33, 0x00);
+            data[0x7FC0 + 30] ^= 1;
+            return data;
+        }
     }
 
     public class WindowTests
@@ -87,6 +95,41 @@ namespace RomHeaderTests
         }
 
         [Fact]
+        public void AnalizarNamesUnlistedChip()
+        {
+            string[] rows = Analyze(Roms.Build(1 << 20, false, 0x7FC0, "RTC TEST", 0x31, 0x55, 0x0A, 0x01, 0x00, 0x33, 0x00));
+            Assert.Equal("01010101 (Hex:55, ROM + Enhancement Chip: Unknown + RAM + SRAM)", rows[4]);
+        }
+
+        [Fact]
+        public void AnalizarReadsLoRomHeaderWhenNoChecksumMatches()
+        {
+            string[] rows = Analyze(Roms.SmallRomWithBadChecksum());
+            Assert.Equal("LoROM", rows[1]);
+            Assert.Equal("SMALL TEST           ", rows[2]);
+        }
+
+        [Fact]
+        public void AnalizarReportsInvalidFileAndLeavesListEmpty()
+        {
+            string shown = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToArray())
+                {
+                    shown = open.Text;
+                    open.Close();
+                }
+            };
+            timer.Start();
+            string[] rows = Analyze(new byte[1000]);
+            timer.Dispose();
+            Assert.Empty(rows);
+            Assert.Equal("ROM invalida", shown);
+        }
+
+        [Fact]
         public void RomDumpRejectsOddFileSize()
         {
             Assert.Throws<Exception>(() => new Form1.RomDump(new byte[1000]));
@@ -112,6 +155,14 @@ namespace RomHeaderTests
             Assert.Equal("HIROM TEST           ", rom.Name);
             Assert.Equal(new byte[] { 0x35, 0x0B, 0x05, 0x02, 0xB4, 0x0A },
                 new[] { rom.CartridgeType, rom.RomSize, rom.RamSize, rom.CountryCode, rom.LicenseCode, rom.VersionNumber });
+        }
+
+        [Fact]
+        public void RomDumpReadsLoRomHeaderWhenNoChecksumMatches()
+        {
+            var rom = new SnesKit.RomDump(Roms.SmallRomWithBadChecksum());
+            Assert.Equal(SnesKit.BankTypeEnum.Lo, rom.BankType);
+            Assert.Equal("SMALL TEST           ", rom.Name);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace SnesKit {
 
     /// <summary>
     /// Parses like Form1.RomDump does. A 512-byte remainder marks a copier header, LoROM at 0x7FC0
-    /// is probed before HiROM at 0xFFC0, and ReadHeader uses the offset the last probe left.
+    /// is probed before HiROM at 0xFFC0, and when neither matches the header is read at 0x7FC0.
     /// </summary>
     public RomDump(byte[] rom)
     {
@@ -50,6 +50,9 @@ namespace SnesKit {
       else if (HeaderIsAt(0xffc0)) {
         BankType = BankTypeEnum.Hi;
       }
+      else {
+        HeaderIsAt(0x7FC0);
+      }
 
       ReadHeader();
     }
@@ -64,6 +67,9 @@ namespace SnesKit {
         _headerLocation += 512;
       }
 
+      if (Data.Length < _headerLocation + 32) {
+        return false;
+      }
 
       ChecksumCompliment = BitConverter.ToUInt16(Get(28, 29),0);
       Checksum = BitConverter.ToUInt16(Get(30, 31),0);

@@ -42,7 +42,16 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
             // The list is cleared before parsing, so a file that RomDump rejects leaves it empty
             // rather than showing the previous ROM.
             listView1.Items.Clear();
-            RomDump rom = new RomDump(romdata);
+            RomDump rom;
+            try
+            {
+                rom = new RomDump(romdata);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "ROM invalida", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             ListViewItem rom_name = new ListViewItem("Cabecera SMC");
             rom_name.SubItems.Add((rom.SmcHeader ? "Si" : "No"));
@@ -122,6 +131,9 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
             // picks the chip, and index 1 the low nibble, which picks the composition. E.g. 0x35
             // gives SA-1 with "+ RAM + SRAM".
             char[] hexValues = rom.CartridgeType.ToString("X2").ToCharArray();
+            string chip;
+            if (!additionalChip.TryGetValue(hexValues[0], out chip))
+                chip = "Unknown";
 
             switch (hexValues[1])
             {
@@ -135,19 +147,19 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
                     rom_type += "ROM + RAM + SRAM)";
                     break;
                 case '3':
-                    // For low nibbles 3 to 6 the high nibble must be a key of additionalChip, or
-                    // the indexer throws KeyNotFoundException.
-                    rom_type += "ROM + Enhancement Chip: " + additionalChip[hexValues[0]] + ")";
+                    // For low nibbles 3 to 6 a high nibble that is not a key of additionalChip
+                    // shows as "Unknown".
+                    rom_type += "ROM + Enhancement Chip: " + chip + ")";
 
                     break;
                 case '4':
-                    rom_type += "ROM + Enhancement Chip: " + additionalChip[hexValues[0]] + " + RAM)";
+                    rom_type += "ROM + Enhancement Chip: " + chip + " + RAM)";
                     break;
                 case '5':
-                    rom_type += "ROM + Enhancement Chip: " + additionalChip[hexValues[0]] + " + RAM + SRAM)";
+                    rom_type += "ROM + Enhancement Chip: " + chip + " + RAM + SRAM)";
                     break;
                 case '6':
-                    rom_type += "ROM + Enhancement Chip: " + additionalChip[hexValues[0]] + " + SRAM)";
+                    rom_type += "ROM + Enhancement Chip: " + chip + " + SRAM)";
                     break;
                 default:
                     break;
@@ -678,7 +690,7 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
 
                 // A copier header adds exactly 512 bytes to an image whose size is a multiple of
                 // 1024, e.g. 1,049,088 = 1024 × 1024 + 512. Any other remainder throws here, and
-                // button1_Click does not catch it.
+                // button1_Click shows the message.
                 if (Data.Length % 1024 == 512)
                 {
                     SmcHeader = true;
@@ -695,8 +707,8 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
                 HeaderLocation = 0x8100;
 
                 // LoROM is probed first, and 0xFFC0 is tried only when 0x7FC0 fails. If neither
-                // checksum pair matches, BankType keeps its default Lo and ReadHeader reads from
-                // the location the 0xFFC0 probe left.
+                // checksum pair matches, BankType keeps its default Lo and the header is read at
+                // the LoROM location.
                 if (HeaderIsAt(0x7FC0))
                 {
                     BankType = Form1.BankTypeEnum.Lo;
@@ -704,6 +716,10 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
                 else if (HeaderIsAt(0xffc0))
                 {
                     BankType = Form1.BankTypeEnum.Hi;
+                }
+                else
+                {
+                    HeaderIsAt(0x7FC0);
                 }
 
                 // Must run after the probes, because ReadHeader reads from whatever HeaderLocation
@@ -733,8 +749,12 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
 
                 
                 // Bytes 28–29 hold the complement and bytes 30–31 the checksum. BitConverter uses
-                // machine byte order, which is little-endian on x86. If the file ends before these
-                // bytes, Get returns fewer than two and ToUInt16 throws.
+                // machine byte order, which is little-endian on x86. A file that ends before these
+                // bytes has no header here.
+                if (Data.Length < HeaderLocation + 32)
+                {
+                    return false;
+                }
                 ChecksumCompliment = BitConverter.ToUInt16(Get(28, 29),0);
                 Checksum = BitConverter.ToUInt16(Get(30, 31),0);
 
