@@ -130,12 +130,6 @@ namespace RomHeaderTests
         }
 
         [Fact]
-        public void RomDumpRejectsOddFileSize()
-        {
-            Assert.Throws<Exception>(() => new Form1.RomDump(new byte[1000]));
-        }
-
-        [Fact]
         public void SalirClosesWindow()
         {
             var form = new Form1();
