@@ -20,7 +20,7 @@ namespace SnesKit {
     public byte VersionNumber;
     ushort Checksum;
 
-    ushort ChecksumCompliment;
+    ushort ChecksumComplement;
 
     public BankTypeEnum BankType;
 
@@ -71,12 +71,12 @@ namespace SnesKit {
         return false;
       }
 
-      ChecksumCompliment = BitConverter.ToUInt16(Get(28, 29),0);
+      ChecksumComplement = BitConverter.ToUInt16(Get(28, 29),0);
       Checksum = BitConverter.ToUInt16(Get(30, 31),0);
 
 
       // A checksum and its complement XOR to 0xFFFF, e.g. 0x1234 ^ 0xEDCB.
-      var result = (ushort)(Checksum ^ ChecksumCompliment) ==0xffff;
+      var result = (ushort)(Checksum ^ ChecksumComplement) ==0xffff;
 
       return result;
     }

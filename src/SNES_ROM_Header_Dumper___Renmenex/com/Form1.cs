@@ -682,7 +682,7 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
             public byte VersionNumber;
             ushort Checksum;
             public Form1.BankTypeEnum BankType;
-            ushort ChecksumCompliment;
+            ushort ChecksumComplement;
 
             public RomDump(byte[] rom)
             {
@@ -729,7 +729,7 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
 
             /// <summary>
             /// Sets the candidate offset and reports whether the checksum pair there is consistent.
-            /// As a side effect it overwrites Checksum and ChecksumCompliment.
+            /// As a side effect it overwrites Checksum and ChecksumComplement.
             /// </summary>
             bool HeaderIsAt(ushort addr)
             {
@@ -755,14 +755,14 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
                 {
                     return false;
                 }
-                ChecksumCompliment = BitConverter.ToUInt16(Get(28, 29),0);
+                ChecksumComplement = BitConverter.ToUInt16(Get(28, 29),0);
                 Checksum = BitConverter.ToUInt16(Get(30, 31),0);
 
 
                 // The header stores a checksum and its bitwise complement. Their XOR is 0xFFFF
                 // only when every bit differs, e.g. 0x1234 ^ 0xEDCB = 0xFFFF, and a match is taken
                 // to mean a header sits at this offset.
-                return (ushort)(Checksum ^ ChecksumCompliment) ==0xffff;
+                return (ushort)(Checksum ^ ChecksumComplement) ==0xffff;
             }
 
             void ReadHeader()
