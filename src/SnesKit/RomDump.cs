@@ -92,7 +92,7 @@ namespace SnesKit {
       VersionNumber = At(27);
     }
 
-    string GetROmB() {
+    string GetRomSize() {
       return string.Format("{0}", RomSize);
     }
 

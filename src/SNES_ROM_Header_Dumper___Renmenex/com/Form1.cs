@@ -781,7 +781,7 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
                 VersionNumber = At(27);
             }
 
-            string GetROmB()
+            string GetRomSize()
             {
                 return string.Format("{0}", RomSize);
             }
