@@ -53,37 +53,37 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
                 return;
             }
 
-            ListViewItem rom_name = new ListViewItem("Cabecera SMC");
-            rom_name.SubItems.Add((rom.SmcHeader ? "Si" : "No"));
-            listView1.Items.Add(rom_name);
+            ListViewItem row = new ListViewItem("Cabecera SMC");
+            row.SubItems.Add((rom.SmcHeader ? "Si" : "No"));
+            listView1.Items.Add(row);
 
-            rom_name = new ListViewItem("LoROM / HiROM");
+            row = new ListViewItem("LoROM / HiROM");
             // Compares the enum names as text. If BankType were neither Lo nor Hi, the row would
             // be added with no value.
             if (rom.BankType.ToString() == "Lo")
             {
-                rom_name.SubItems.Add("LoROM");
+                row.SubItems.Add("LoROM");
             }
             else if (rom.BankType.ToString() == "Hi")
             {
-                rom_name.SubItems.Add("HiROM");
+                row.SubItems.Add("HiROM");
             }
-            listView1.Items.Add(rom_name);
+            listView1.Items.Add(row);
 
 
-            rom_name = new ListViewItem("Nombre");
-            rom_name.SubItems.Add(rom.Name);
-            listView1.Items.Add(rom_name);
+            row = new ListViewItem("Nombre");
+            row.SubItems.Add(rom.Name);
+            listView1.Items.Add(row);
 
 
-            rom_name = new ListViewItem("Rom Makeup Byte");
+            row = new ListViewItem("Rom Makeup Byte");
 
             // BitArray stores bit 0 first, so BitToString followed by Reverse prints the byte most
             // significant bit first. E.g. 0x31 gives "10001100", which becomes "00110001".
-            System.Collections.BitArray foo = new System.Collections.BitArray(new byte[] { rom.Layout });
+            System.Collections.BitArray layout_bits = new System.Collections.BitArray(new byte[] { rom.Layout });
             string rom_type_map = " (";
 
-            if (foo[0])
+            if (layout_bits[0])
             {
                 rom_type_map += "HiRom";
             }
@@ -92,27 +92,27 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
                 rom_type_map += "LoRom";
             }
 
-            if (foo[1])
+            if (layout_bits[1])
                 rom_type_map += ", ExLoRom";
 
-            if (foo[2])
+            if (layout_bits[2])
                 rom_type_map += ", ExHiRom";
 
             // FastRom is reported only when bits 4 and 5 are both set; 0x31 qualifies.
-            if (foo[4] && foo[5])
+            if (layout_bits[4] && layout_bits[5])
                 rom_type_map += ", FastRom)";
             else
                 rom_type_map += ")";
 
-            rom_name.SubItems.Add(Reverse(BitToString(foo)) + rom_type_map);
-            listView1.Items.Add(rom_name);
+            row.SubItems.Add(Reverse(BitToString(layout_bits)) + rom_type_map);
+            listView1.Items.Add(row);
 
 
-            rom_name = new ListViewItem("Rom Type");
+            row = new ListViewItem("Rom Type");
 
 
 
-            System.Collections.BitArray bar = new System.Collections.BitArray(new byte[] { rom.CartridgeType });
+            System.Collections.BitArray cartridge_type_bits = new System.Collections.BitArray(new byte[] { rom.CartridgeType });
 
             string rom_type = " (Hex:" + rom.CartridgeType.ToString("X2") +  ", ";
             System.Collections.Generic.Dictionary<char, string> additionalChip = new System.Collections.Generic.Dictionary<char, string>()
@@ -167,77 +167,77 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
             }
 
 
-            rom_name.SubItems.Add(Reverse(BitToString(bar)) + rom_type);
-            listView1.Items.Add(rom_name);
+            row.SubItems.Add(Reverse(BitToString(cartridge_type_bits)) + rom_type);
+            listView1.Items.Add(row);
 
 
-            rom_name = new ListViewItem("ROM Size");
-            string exponent = "";
+            row = new ListViewItem("ROM Size");
+            string romsize = "";
             // The cases compare "X2" text, so each label must be two uppercase hex digits such as
             // "0A".
             switch (rom.RomSize.ToString("X2"))
             {
                 case "08":
-                    exponent += "2MBit";
+                    romsize += "2MBit";
                     break;
                 case "09":
-                    exponent += "4MBit";
+                    romsize += "4MBit";
                     break;
                 case "0A":
-                    exponent += "8Mbit";
+                    romsize += "8Mbit";
                     break;
                 case "0B":
-                    exponent += "16Mbit";
+                    romsize += "16Mbit";
                     break;
 
                 case "0C":
-                    exponent += "32Mbit";
+                    romsize += "32Mbit";
                     break;
                 case "0D":
-                    exponent += "48Mbit";
+                    romsize += "48Mbit";
                     break;
                 default:
-                    exponent += "Invalid size";
+                    romsize += "Invalid size";
                     break;
             }
 
 
-            rom_name.SubItems.Add(exponent);
-            listView1.Items.Add(rom_name);
-            rom_name = new ListViewItem("SRAM Size");
+            row.SubItems.Add(romsize);
+            listView1.Items.Add(row);
+            row = new ListViewItem("SRAM Size");
 
-            string ramexponent = "";
+            string ramsize = "";
 
             // 00 means no save RAM; codes 01 to 05 double from 16 Kbit up to 256 Kbit.
             switch (rom.RamSize.ToString("X2"))
             {
                 case "00":
-                    ramexponent += "None";
+                    ramsize += "None";
                     break;
                 case "01":
-                    ramexponent += "16 KBits";
+                    ramsize += "16 KBits";
                     break;
                 case "02":
-                    ramexponent += "32 KBits";
+                    ramsize += "32 KBits";
                     break;
                 case "03":
-                    ramexponent += "64 KBits";
+                    ramsize += "64 KBits";
                     break;
                 case "04":
-                    ramexponent += "128 KBits";
+                    ramsize += "128 KBits";
                     break;
                 case "05":
-                    ramexponent += "256 KBits";
+                    ramsize += "256 KBits";
                     break;
            
                 default:
-                    ramexponent += "Invalid size";
+                    ramsize += "Invalid size";
                     break;
             }
 
-            rom_name.SubItems.Add(ramexponent);
-            listView1.Items.Add(rom_name);
-            rom_name = new ListViewItem("Country Code");
+            row.SubItems.Add(ramsize);
+            listView1.Items.Add(row);
+            row = new ListViewItem("Country Code");
 
 
             string countrycode = "";
@@ -293,15 +293,15 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
 
          
 
-            rom_name.SubItems.Add(countrycode);
-            listView1.Items.Add(rom_name);
-            rom_name = new ListViewItem("License Code");
+            row.SubItems.Add(countrycode);
+            listView1.Items.Add(row);
+            row = new ListViewItem("License Code");
 
             string licensecode = GetLicenseCode(rom.LicenseCode);
 
-            rom_name.SubItems.Add(licensecode);
-            listView1.Items.Add(rom_name);
-            rom_name = new ListViewItem("Version number");
+            row.SubItems.Add(licensecode);
+            listView1.Items.Add(row);
+            row = new ListViewItem("Version number");
 
             // The version is shown in both decimal and hex, e.g. 0x0A gives "10 (0x0A)".
             string version = rom.VersionNumber.ToString("X2");
@@ -312,8 +312,8 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
 
             int int_value = Convert.ToInt32(rom.VersionNumber);
 
-            rom_name.SubItems.Add(int_value.ToString() + " (0x" + version + ")");
-            listView1.Items.Add(rom_name);
+            row.SubItems.Add(int_value.ToString() + " (0x" + version + ")");
+            listView1.Items.Add(row);
         }
 
         //Declarar metodo GetLicenseCode() que devuelva un string
