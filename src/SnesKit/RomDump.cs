@@ -76,9 +76,7 @@ namespace SnesKit {
 
 
       // A checksum and its complement XOR to 0xFFFF, e.g. 0x1234 ^ 0xEDCB.
-      var result = (ushort)(Checksum ^ ChecksumComplement) ==0xffff;
-
-      return result;
+      return (Checksum ^ ChecksumComplement) ==0xffff;
     }
 
     void ReadHeader() {

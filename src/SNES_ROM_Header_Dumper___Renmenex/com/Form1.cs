@@ -25,12 +25,11 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            string path = rompath;
             byte[] romdata = null;
             
-            if (path != "")
+            if (rompath != "")
             {
-                romdata = System.IO.File.ReadAllBytes(path);
+                romdata = System.IO.File.ReadAllBytes(rompath);
             }
             else
             {
@@ -54,17 +53,16 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
             }
 
             ListViewItem row = new ListViewItem("Cabecera SMC");
-            row.SubItems.Add((rom.SmcHeader ? "Si" : "No"));
+            row.SubItems.Add(rom.SmcHeader ? "Si" : "No");
             listView1.Items.Add(row);
 
             row = new ListViewItem("LoROM / HiROM");
-            // Compares the enum names as text. If BankType were neither Lo nor Hi, the row would
-            // be added with no value.
-            if (rom.BankType.ToString() == "Lo")
+            // If BankType were neither Lo nor Hi, the row would be added with no value.
+            if (rom.BankType == BankTypeEnum.Lo)
             {
                 row.SubItems.Add("LoROM");
             }
-            else if (rom.BankType.ToString() == "Hi")
+            else if (rom.BankType == BankTypeEnum.Hi)
             {
                 row.SubItems.Add("HiROM");
             }
@@ -308,11 +306,7 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
 
            
 
-            System.Collections.BitArray bits = new System.Collections.BitArray(new byte[] { rom.VersionNumber });
-
-            int int_value = Convert.ToInt32(rom.VersionNumber);
-
-            row.SubItems.Add(int_value.ToString() + " (0x" + version + ")");
+            row.SubItems.Add(rom.VersionNumber + " (0x" + version + ")");
             listView1.Items.Add(row);
         }
 
@@ -613,8 +607,7 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
 
             for (int i = 0; i < bits.Count; i++)
             {
-                char c = bits[i] ? '1' : '0';
-                sb.Append(c);
+                sb.Append(bits[i] ? '1' : '0');
             }
 
             return sb.ToString();
@@ -762,7 +755,7 @@ namespace SNES_ROM_Header_Dumper___Renmenex.com
                 // The header stores a checksum and its bitwise complement. Their XOR is 0xFFFF
                 // only when every bit differs, e.g. 0x1234 ^ 0xEDCB = 0xFFFF, and a match is taken
                 // to mean a header sits at this offset.
-                return (ushort)(Checksum ^ ChecksumComplement) ==0xffff;
+                return (Checksum ^ ChecksumComplement) ==0xffff;
             }
 
             void ReadHeader()
