@@ -109,8 +109,8 @@ namespace RomHeaderTests
             Assert.Equal("SMALL TEST           ", rows[2]);
         }
 
-        [Fact]
-        public void AnalizarReportsInvalidFileAndLeavesListEmpty()
+        // Runs action while closing any message box it opens, and returns the box's caption.
+        static string DialogCaption(Action action)
         {
             string shown = null;
             var timer = new Timer { Interval = 100 };
@@ -123,10 +123,28 @@ namespace RomHeaderTests
                 }
             };
             timer.Start();
-            string[] rows = Analyze(new byte[1000]);
+            action();
             timer.Dispose();
+            return shown;
+        }
+
+        [Fact]
+        public void AnalizarReportsInvalidFileAndLeavesListEmpty()
+        {
+            string[] rows = null;
+            Assert.Equal("ROM invalida", DialogCaption(() => rows = Analyze(new byte[1000])));
             Assert.Empty(rows);
-            Assert.Equal("ROM invalida", shown);
+        }
+
+        [Fact]
+        public void AcercaDeShowsAboutBox()
+        {
+            using (var form = new Form1())
+            {
+                form.Show();
+                var item = (ToolStripMenuItem)Field("acercaDeToolStripMenuItem").GetValue(form);
+                Assert.Equal("Hola!", DialogCaption(item.PerformClick));
+            }
         }
 
         [Fact]
